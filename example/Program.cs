@@ -93,7 +93,6 @@ static class Program
             Host.PressKey("u");
             Host.Frame(Dt);
             var shot = GameObject.Find("Bullet(Clone)");
-            Console.WriteLine("Shot from " + shot.transform.position + " at velocity " + shot.GetComponent<Rigidbody>().velocity);
             target.SendMessage("OnCollisionEnter", new Collision { gameObject = shot });
             Console.WriteLine("Score: " + score.text);
             Host.Frame(3);
