@@ -15,7 +15,7 @@ public class player_posi : MonoBehaviour
     {
         if(other.gameObject.tag == "Player")
         {
-            other.gameObject.transform.position = pos;
+            other.gameObject.transform.position = gameObject.transform.TransformPoint(pos);
             // Parenting makes the player carry along as this object moves.
             other.gameObject.transform.parent = gameObject.transform;
         }
@@ -25,8 +25,8 @@ public class player_posi : MonoBehaviour
     {
         if(other.gameObject.tag == "Player")
         {
-            // Re-pins the player to pos on every physics step while inside.
-            other.gameObject.transform.position = pos;
+            // Re-pins the player to the first child's point on every physics step while inside.
+            other.gameObject.transform.position = gameObject.transform.TransformPoint(pos);
         }
     }
     // Update is called once per frame

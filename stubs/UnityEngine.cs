@@ -158,6 +158,7 @@ namespace UnityEngine
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public Vector3 forward => rotation * Vector3.forward;
         public Transform GetChild(int index) => children[index];
+        public Vector3 TransformPoint(Vector3 point) => position + rotation * point;
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
     }
 

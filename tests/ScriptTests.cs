@@ -394,9 +394,10 @@ public class ScriptTests
 
         platform.SendMessage("OnTriggerEnter", playerCollider);
         Assert.Same(platform.transform, player.transform.parent);
-        Near(new Vector3(0, 1, 0), player.transform.position);
+        Near(new Vector3(10, 1, 0), player.transform.position);
+        platform.transform.position = new Vector3(20, 0, 0);
         player.transform.position = new Vector3(5, 5, 5);
         platform.SendMessage("OnTriggerStay", playerCollider);
-        Near(new Vector3(0, 1, 0), player.transform.position);
+        Near(new Vector3(20, 1, 0), player.transform.position);
     }
 }
