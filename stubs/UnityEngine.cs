@@ -130,7 +130,7 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition;
+            get => parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition);
             set => localPosition = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position);
         }
 
