@@ -35,7 +35,7 @@ public class gunscr : MonoBehaviour
     {
         var Crosshair_pos = NCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         // The shot uses this transform, not the camera point computed just above.
-        GameObject BulletHolder = (GameObject)Instantiate(Bullets, transform.position, transform.rotation);
+        GameObject BulletHolder = Instantiate(Bullets, transform.position, transform.rotation);
         aduiosss.Play();
         // A single 2000-unit force impulse is applied, and the bullet is removed 3 seconds later,
         // hit or miss.

@@ -28,9 +28,9 @@ namespace UnityEngine
                 b.Call("OnDestroy");
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = (GameObject)original;
+            var source = (GameObject)(Object)original;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.SetActive(source.activeSelf);
             foreach (var c in source.components.Where(c => !(c is Transform)))
@@ -41,7 +41,7 @@ namespace UnityEngine
             }
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return copy;
+            return (T)(Object)copy;
         }
     }
 
