@@ -40,12 +40,12 @@ public class ShowTask : MonoBehaviour
             if (isLock)
             {
                 lockBtn.enabled = true;
-                StartCoroutine(Method(lockBtn));
+                StartCoroutine(DisableAfterDelay(lockBtn));
             }
             else if (isPunch)
             {
                 punchBtn.enabled = true;
-                StartCoroutine(Method(punchBtn));
+                StartCoroutine(DisableAfterDelay(punchBtn));
             }
             else if (isAction)
             {
@@ -54,12 +54,12 @@ public class ShowTask : MonoBehaviour
             else if (isRoll)
             {
                 rollBtn.enabled = true;
-                StartCoroutine(Method(rollBtn));
+                StartCoroutine(DisableAfterDelay(rollBtn));
             }
             else if (isJump)
             {
                 jumpBtn.enabled = true;
-                StartCoroutine(Method(jumpBtn));
+                StartCoroutine(DisableAfterDelay(jumpBtn));
             }
 
             // Turning off the BoxCollider stops further OnTriggerEnter calls, so the hint shows
@@ -71,7 +71,7 @@ public class ShowTask : MonoBehaviour
     /// <summary>
     /// Disables the tween after two seconds. The coroutine stops if this object is disabled first.
     /// </summary>
-    IEnumerator Method(TweenScale t)
+    IEnumerator DisableAfterDelay(TweenScale t)
     {
         yield return new WaitForSeconds(2);
         t.enabled = false;
