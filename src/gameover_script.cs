@@ -14,10 +14,10 @@ public class gameover_script : MonoBehaviour
     /// When the player enters, it opens the failure dialog. This needs an object named "UICanvas"
     /// carrying UIScript.
     /// </summary>
-    private void OnTriggerEnter(Collider collision)
+    private void OnTriggerEnter(Collider other)
     {
-        Debug.Log(collision.gameObject.tag);
-        if (collision.gameObject.tag == "Player")
+        Debug.Log(other.gameObject.tag);
+        if (other.gameObject.tag == "Player")
         {
             GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().Dia_Failed();
         }
